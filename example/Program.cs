@@ -21,16 +21,7 @@ public static class Program
         Time.Frame (0);
         Status ();
         for (string line; Application.isPlaying && (line = Console.ReadLine ()) != null; Status ())
-        {
-            try
-            {
-                Do (line, line.Split (' ', StringSplitOptions.RemoveEmptyEntries));
-            }
-            catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException)
-            {
-                Console.WriteLine ("unknown input: " + line);
-            }
-        }
+            Do (line, line.Split (' ', StringSplitOptions.RemoveEmptyEntries));
     }
 
     static void Do (string line, string[] w)
@@ -105,7 +96,6 @@ public static class Program
         return g;
     }
 
-    // An object and, indented, its active children in sibling order.
     static void List (Transform t, string indent)
     {
         Rigidbody2D body = t.GetComponent<Rigidbody2D> ();

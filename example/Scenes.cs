@@ -1,4 +1,4 @@
-// What loading a scene does: each method builds the scene of its name, with the tags, fields and values the scripts use.
+// What loading a scene does: each method builds the objects of the scene of its name.
 using System;
 using System.Linq;
 using UnityEngine;
