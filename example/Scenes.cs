@@ -9,7 +9,7 @@ public static class Scenes
 {
     public static void menu ()
     {
-        BgMusic music = Make<BgMusic> ("Music", typeof (AudioSource), typeof (BGMCtl));
+        BGMusic music = Make<BGMusic> ("Music", typeof (AudioSource), typeof (BGMCtl));
         music.player = music.GetComponent<AudioSource> ();
         music.clips = Clips ("theme", "waltz", "march");
         SceneCtrl menu = Make<SceneCtrl> ("Menu", typeof (AudioSource));

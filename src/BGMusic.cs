@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class BgMusic : MonoBehaviour
+public class BGMusic : MonoBehaviour
 {
     public AudioSource player;
     public AudioClip[] clips;
